@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Data.Linq.Mapping;
 using System.Data.Linq;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -24,23 +26,65 @@ namespace ClassManagement
         }
 
 
+        /// <summary>
+        /// Runs one job on a new context and shows the rows it gives in clasDG. A Class ID or Cost
+        /// that is not a number, or an error from the database, is shown in a message box.
+        /// </summary>
+        private void ShowRows(Func<DataClasses1DataContext, IEnumerable> job)
+        {
+            try
+            {
+                using (var db = new DataClasses1DataContext())
+                {
+                    clasDG.ItemsSource = job(db);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Title);
+            }
+        }
+
         private void clasBtn_Click(object sender, RoutedEventArgs e)
         {
-
+            ShowRows(db =>
+            {
+                db.classAdd(int.Parse(cid.Text), cname.Text, daysAndTime.Text, cpname.Text, double.Parse(cCost.Text));
+                return db.classMans.ToList();
+            });
         }
 
         private void clasDel_Click(object sender, RoutedEventArgs e)
         {
-
+            ShowRows(db =>
+            {
+                db.calssDel(int.Parse(cid.Text));
+                return db.classMans.ToList();
+            });
         }
 
         private void clasSrch_Click(object sender, RoutedEventArgs e)
         {
+            // The procedure's result can be read once, so it is copied into a list.
+            ShowRows(db => db.classSearch(int.Parse(cid.Text)).ToList());
         }
 
 
         private void clasEdt_Click(object sender, RoutedEventArgs e)
         {
+            // There is no edit procedure: the row with that Id is changed through the table.
+            ShowRows(db =>
+            {
+                int id = int.Parse(cid.Text);
+                double cost = double.Parse(cCost.Text);
+                classMan row = db.classMans.Single(c => c.Id == id);
+                row.name = cname.Text;
+                row.pname = cpname.Text;
+                row.dayandtime = daysAndTime.Text;
+                row.cost = cost;
+                db.SubmitChanges();
+                return db.classMans.ToList();
+            });
         }
 
 
@@ -332,6 +376,136 @@ namespace ClassManagement
 					this._cost = value;
 					this.SendPropertyChanged("cost");
 					this.OncostChanged();
+				}
+			}
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.std")]
+	public partial class std : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
+
+		private string _stdnum;
+
+		private string _stdname;
+
+		private string _phone;
+
+		private string _major;
+
+		partial void OnCreated();
+		partial void OnstdnumChanging(string value);
+		partial void OnstdnumChanged();
+		partial void OnstdnameChanging(string value);
+		partial void OnstdnameChanged();
+		partial void OnphoneChanging(string value);
+		partial void OnphoneChanged();
+		partial void OnmajorChanging(string value);
+		partial void OnmajorChanged();
+
+		public std()
+		{
+			OnCreated();
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_stdnum", DbType="NChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string stdnum
+		{
+			get
+			{
+				return this._stdnum;
+			}
+			set
+			{
+				if ((this._stdnum != value))
+				{
+					this.OnstdnumChanging(value);
+					this.SendPropertyChanging();
+					this._stdnum = value;
+					this.SendPropertyChanged("stdnum");
+					this.OnstdnumChanged();
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_stdname", DbType="NChar(20) NOT NULL", CanBeNull=false)]
+		public string stdname
+		{
+			get
+			{
+				return this._stdname;
+			}
+			set
+			{
+				if ((this._stdname != value))
+				{
+					this.OnstdnameChanging(value);
+					this.SendPropertyChanging();
+					this._stdname = value;
+					this.SendPropertyChanged("stdname");
+					this.OnstdnameChanged();
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_phone", DbType="NChar(11) NOT NULL", CanBeNull=false)]
+		public string phone
+		{
+			get
+			{
+				return this._phone;
+			}
+			set
+			{
+				if ((this._phone != value))
+				{
+					this.OnphoneChanging(value);
+					this.SendPropertyChanging();
+					this._phone = value;
+					this.SendPropertyChanged("phone");
+					this.OnphoneChanged();
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_major", DbType="NChar(25)")]
+		public string major
+		{
+			get
+			{
+				return this._major;
+			}
+			set
+			{
+				if ((this._major != value))
+				{
+					this.OnmajorChanging(value);
+					this.SendPropertyChanging();
+					this._major = value;
+					this.SendPropertyChanged("major");
+					this.OnmajorChanged();
 				}
 			}
 		}

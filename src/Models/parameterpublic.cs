@@ -4,7 +4,6 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using ClassManagement.ViewModel;
 using System.Windows;
-using static ClassManagement.Common.Const.AllTerms;
 using System.Windows.Media;
 
 namespace ClassManagement.Models

@@ -1,14 +1,9 @@
-using ClassManagement.Bases;
-using ClassManagement.Extensions;
-using ClassManagement.LocalCore;
-using ClassManagement.Methods;
 using ClassManagement.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
 using HandyControl.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static ClassManagement.ViewModel.UserManager;
 
 namespace ClassManagement.View
 {
@@ -38,6 +33,14 @@ namespace ClassManagement.View
         {
             // Collapsed hides the window without closing it.
             this.Visibility = Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// A PasswordBox cannot be bound, so its text is handed to the model here.
+        /// </summary>
+        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).loginModel.Password = ((PasswordBox)sender).Password;
         }
     }
 }

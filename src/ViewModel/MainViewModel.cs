@@ -8,15 +8,11 @@ using System.Web.UI;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using ClassManagement.Assets.ControlTemplates;
 using ClassManagement.Common;
 using ClassManagement.Models;
 using ClassManagement.View.Home;
-using ClassManagement.View.HomeClassForm;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using HandyControl.Data;
-using static ClassManagement.Common.Const.AllTerms;
 namespace ClassManagement.ViewModel
 {
     public partial class MainViewModel:ViewModelBase

@@ -1,4 +1,3 @@
-using ClassManagement.Methods;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
