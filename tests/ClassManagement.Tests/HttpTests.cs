@@ -24,9 +24,10 @@ namespace ClassManagement.Tests
         }
 
         /// <summary>
-        /// Serves one request with the given JSON answer and hands back what was asked.
+        /// Serves one request with the given JSON answer and hands back what was asked. The caller
+        /// closes the listener once the answer is read: closing it sooner can cut the answer off.
         /// </summary>
-        private static (string url, Task<(string method, string contentType, string body)> request) ServeOnce(string answer)
+        private static (HttpListener listener, string url, Task<(string method, string contentType, string body)> request) ServeOnce(string answer)
         {
             string url = "http://127.0.0.1:" + FreePort() + "/api/";
             var listener = new HttpListener();
@@ -34,31 +35,25 @@ namespace ClassManagement.Tests
             listener.Start();
             var request = Task.Run(() =>
             {
-                try
-                {
-                    var context = listener.GetContext();
-                    string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    byte[] bytes = Encoding.UTF8.GetBytes(answer);
-                    context.Response.ContentType = "application/json";
-                    context.Response.ContentLength64 = bytes.Length;
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
-                    return (context.Request.HttpMethod, context.Request.ContentType, body);
-                }
-                finally
-                {
-                    listener.Close();
-                }
+                var context = listener.GetContext();
+                string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                context.Response.ContentType = "application/json";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+                return (context.Request.HttpMethod, context.Request.ContentType, body);
             });
-            return (url, request);
+            return (listener, url, request);
         }
 
         [Fact]
         public async Task HttpGet_gives_the_uuid_and_image_of_the_captcha()
         {
-            var (url, request) = ServeOnce("{\"uuid\":\"4f2a\",\"img\":\"iVBORw0KGgo=\"}");
+            var (listener, url, request) = ServeOnce("{\"uuid\":\"4f2a\",\"img\":\"iVBORw0KGgo=\"}");
 
             var result = (IDictionary<string, object>)new Http.Http().HttpGet(url + "User/getVierificationCode", "");
+            listener.Close();
 
             Assert.Equal("GET", (await request).method);
             Assert.Equal("4f2a", (string)result["uuid"]);
@@ -74,10 +69,11 @@ namespace ClassManagement.Tests
         [Fact]
         public async Task HttpPost_sends_the_json_body_and_gives_the_answer_of_the_login()
         {
-            var (url, request) = ServeOnce("{\"status\":false,\"message\":\"验证码错误\"}");
+            var (listener, url, request) = ServeOnce("{\"status\":false,\"message\":\"验证码错误\"}");
             string body = "{\"userName\":\"li\",\"passWord\":\"pw\",\"verificationCode\":\"1234\",\"UUID\":\"4f2a\"}";
 
             var result = (IDictionary<string, object>)new Http.Http().HttpPost(url + "user/login", body);
+            listener.Close();
 
             Assert.Equal(("POST", "application/json;charset=UTF-8", body), await request);
             Assert.Equal(false, result["status"]);
