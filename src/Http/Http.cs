@@ -38,10 +38,11 @@ namespace ClassManagement.Http
             }
 
             //接受
-            var sr = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.GetEncoding("utf-8"));
-
-
-            string RetString = sr.ReadToEnd();
+            string RetString;
+            using (var sr = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.GetEncoding("utf-8")))
+            {
+                RetString = sr.ReadToEnd();
+            }
             //返回json数据
              
             JavaScriptSerializer json = new JavaScriptSerializer();

@@ -23,30 +23,42 @@ namespace ClassManagement.Http
         }
         public void Start()
         {
-            soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//实例化
-            try
+            while (true)
             {
-
-                soc.Connect(IPAddress.Parse("127.0.0.1"), 5555);//连接服务端
-            }
-            catch
-            {
-                // Retries immediately with a new socket until the connect succeeds.
-                Start();
-                return;
+                soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//实例化
+                try
+                {
+                    soc.Connect(IPAddress.Parse("127.0.0.1"), 5555);//连接服务端
+                    break;
+                }
+                catch
+                {
+                    // Closes the failed socket and retries a second later until the connect succeeds.
+                    soc.Close();
+                    Thread.Sleep(1000);
+                }
             }
             soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);//异步接受数据
-            // Shown only after the first receive has been queued.
-            HandyControl.Controls.MessageBox.Success("连接成功", null);
+            // Shown only after the first receive has been queued, on the UI thread.
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => HandyControl.Controls.MessageBox.Success("连接成功", null)));
         }
         private void REceiveCB(IAsyncResult ar)
         {
             Socket s = (Socket)ar.AsyncState;
             //接收到服务端发来的数据
+            int len = 0;
+            try { len = s.EndReceive(ar); } catch { }
+            if (len == 0)
+            {
+                // The server closed the connection or the read failed: wait for it again.
+                s.Close();
+                main();
+                return;
+            }
             Content = Encoding.UTF8.GetString(buff).Replace("\0", "");
             // Each received chunk is shown as its own message box, with NULs from the unused
             // buffer tail removed.
-            MessageBox.Success("客户端:" + Content, null);
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => MessageBox.Success("客户端:" + Content, null)));
             buff = new byte[10000];//清空缓冲区
             
             try
@@ -55,7 +67,7 @@ namespace ClassManagement.Http
             }
             catch
             {
-                HandyControl.Controls.MessageBox.Error("客户端退出", null);
+                System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => HandyControl.Controls.MessageBox.Error("客户端退出", null)));
             }
         }
     }

@@ -28,7 +28,7 @@ namespace ClassManagement.ViewModel
         /// 登录界面
         /// </summary>
         //全局路径
-        public string rootpath { get; set; } = Environment.CurrentDirectory.ToString();
+        public string rootpath { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
         //登陆Image
         public BitmapImage LogoJpg { get; set; }
         //登陆状态
@@ -164,7 +164,17 @@ namespace ClassManagement.ViewModel
             log logdata = new log() { userName = loginModel.UserName, passWord = loginModel.Password, verificationCode = loginModel.ValidationCode, UUID = loginModel.UUID };
             string jsontolog = JsonConvert.SerializeObject(logdata);
             string url = "http://api.schoolservice.example/api/user/login";
-            dynamic result = http.HttpPost(url, jsontolog);
+            dynamic result;
+            try
+            {
+                result = http.HttpPost(url, jsontolog);
+            }
+            catch (System.Net.WebException ex)
+            {
+                //服务不可用或返回错误状态
+                MessageBox.Show(ex.Message);
+                return false;
+            }
             if (result["status"] == false)
             {
                 MessageBox.Show(result["message"]);
@@ -188,7 +198,7 @@ namespace ClassManagement.ViewModel
         /// </summary>
         private void MaximizedWindow(object e)
         {
-            window.WindowState = WindowState.Normal;
+            (e as Window).WindowState = WindowState.Normal;
         }
 
         /// <summary>

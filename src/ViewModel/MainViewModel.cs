@@ -19,10 +19,9 @@ namespace ClassManagement.ViewModel
     {
      
         /// <summary>
-        /// Image paths below are built from the current working directory at construction time, not
-        /// from the executable's folder.
+        /// Image paths below are built from the executable's folder, whatever the working directory.
         /// </summary>
-        public string rootpath { get; set; } = Environment.CurrentDirectory.ToString();
+        public string rootpath { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
         public Window window { get; set; }
         public MainWindowModel mainWindowModel { get; set; } = new MainWindowModel();
         public RelayCommand<Object> CloseWindowCommand { get; set; }
@@ -153,8 +152,6 @@ namespace ClassManagement.ViewModel
         private void MinimizeWindow(Object e) {
            
 
-            // MaximizedWindow restores through this field, so it only has a window after a
-            // minimize has run.
             window = (Window)e;
             (e as Window).WindowState = WindowState.Minimized;
 
@@ -167,8 +164,8 @@ namespace ClassManagement.ViewModel
         /// <param name="e"></param>
         private void MaximizedWindow(Object e) {
            
-            // Sets Normal rather than Maximized, so this command restores the window.
-            window.WindowState = WindowState.Normal;
+            // Sets Normal rather than Maximized, so this command restores the window it is given.
+            (e as Window).WindowState = WindowState.Normal;
         }
         /// <summary>
         /// 添加班级的逻辑
@@ -324,17 +321,17 @@ namespace ClassManagement.ViewModel
             // The counter goes up once per received chunk. NoticeData holds the raw text without a
             // timestamp.
             mainWindowModel.NoticeData = Content;
-            //计算Top
-            int Alllen = AllNoticeData.Count;
-            //动态数据新增页面Top为+40
-            int Top = Alllen > 0 ? AllNoticeData[Alllen - 1].Top + 40 : 45;
             //修改异步线程
             SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(Application.Current.Dispatcher));
             // This runs on the receive callback thread, and the bound collection must change on
-            // the UI dispatcher, so the add is posted there. Top is read before posting: the first
-            // notice gets 45, the next 85, then 125.
+            // the UI dispatcher, so the add is posted there. Top is read there too, after the
+            // earlier adds: the first notice gets 45, the next 85, then 125.
             SynchronizationContext.Current.Post(pl =>
             { 
+                //计算Top
+                int Alllen = AllNoticeData.Count;
+                //动态数据新增页面Top为+40
+                int Top = Alllen > 0 ? AllNoticeData[Alllen - 1].Top + 40 : 45;
                 AllNoticeData.Add(new NoticeData()
                 {
                     //调用通知封包格式方法（内容）
@@ -364,21 +361,22 @@ namespace ClassManagement.ViewModel
         }
         public void Start()
         {
-            // A new socket is created on every attempt.
-            soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//实例化
-            try
+            while (true)
             {
-
-
-                // This connects to port 5555 on the local machine. On failure Start calls itself
-                // again at once, with no delay, until the service accepts.
-                soc.Connect(IPAddress.Parse("127.0.0.1"), 5555);//连接服务端
-            }
-            catch
-            {
-                
-                Start();
-                return;
+                // A new socket is created on every attempt.
+                soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//实例化
+                try
+                {
+                    // This connects to port 5555 on the local machine. On failure the socket is
+                    // closed and Start tries again a second later, until the service accepts.
+                    soc.Connect(IPAddress.Parse("127.0.0.1"), 5555);//连接服务端
+                    break;
+                }
+                catch
+                {
+                    soc.Close();
+                    Thread.Sleep(1000);
+                }
             }
             // Receive completes on a thread pool thread and calls REceiveCB.
             soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);//异步接受数据
@@ -387,7 +385,15 @@ namespace ClassManagement.ViewModel
         {
             Socket s = (Socket)ar.AsyncState;
             //接收到服务端发来的数据
-           
+            int len = 0;
+            try { len = s.EndReceive(ar); } catch { }
+            if (len == 0)
+            {
+                // The service closed the connection or the read failed: wait for it again.
+                s.Close();
+                main();
+                return;
+            }
             //将数据进行转码，并赋值给Content
             Content = Encoding.UTF8.GetString(buff).Replace("\0", ""); 
             //执行通知触发
@@ -403,8 +409,9 @@ namespace ClassManagement.ViewModel
             }
             catch
             {
-                // If re-arming throws, no further reads are queued and notifications stop.
-                HandyControl.Controls.MessageBox.Error("客户端退出", null);
+                // If re-arming throws, no further reads are queued and notifications stop. The box
+                // is shown on the UI thread, since this runs on a pool thread.
+                Application.Current.Dispatcher.Invoke(new Action(() => HandyControl.Controls.MessageBox.Error("客户端退出", null)));
               
             }
         }
