@@ -38,11 +38,11 @@ namespace ClassManagement.Http
                     Thread.Sleep(1000);
                 }
             }
-            soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);//异步接受数据
+            soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), soc);//异步接受数据
             // Shown only after the first receive has been queued, on the UI thread.
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => HandyControl.Controls.MessageBox.Success("连接成功", null)));
         }
-        private void REceiveCB(IAsyncResult ar)
+        private void ReceiveCallback(IAsyncResult ar)
         {
             Socket s = (Socket)ar.AsyncState;
             //接收到服务端发来的数据
@@ -63,7 +63,7 @@ namespace ClassManagement.Http
             
             try
             {
-                soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);
+                soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), soc);
             }
             catch
             {

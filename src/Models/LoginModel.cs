@@ -75,13 +75,13 @@ namespace ClassManagement.Models
         /// <summary>
         /// 母板图
         /// </summary>
-        public ImageSource VaildationCodeImg
+        public ImageSource ValidationCodeImg
         {
             get => _validationCodeImg;
             set
             {
                 _validationCodeImg = value;
-                RaisePropertyChanged(() => VaildationCodeImg);
+                RaisePropertyChanged(() => ValidationCodeImg);
             }
         }
         private string _errorMessage { get; set; }

@@ -45,7 +45,7 @@ namespace ClassManagement.ViewModel
         /// <summary>
         /// 获取验证码
         /// </summary>
-        public CommandBase GetVierificationCodeEvent { get; set; }
+        public CommandBase GetVerificationCodeCommand { get; set; }
         /// <summary>
         /// 关闭窗口
         /// </summary>
@@ -89,10 +89,10 @@ namespace ClassManagement.ViewModel
                 });
                 CloseWindowCommand.DoCanExecute = new Func<object, bool>(o => true);
 
-                getVierificationCode("");
-                GetVierificationCodeEvent = new CommandBase();
-                GetVierificationCodeEvent.DoExecute = new Action<object>(getVierificationCode);
-                GetVierificationCodeEvent.DoCanExecute = new Func<object, bool>(o => true);
+                GetVerificationCode("");
+                GetVerificationCodeCommand = new CommandBase();
+                GetVerificationCodeCommand.DoExecute = new Action<object>(GetVerificationCode);
+                GetVerificationCodeCommand.DoCanExecute = new Func<object, bool>(o => true);
 
                 LoginCommand = new CommandBase();
                 LoginCommand.DoExecute = new Action<object>(DoLogin);
@@ -133,13 +133,13 @@ namespace ClassManagement.ViewModel
             
         }
 
-        public void getVierificationCode(object e)
+        public void GetVerificationCode(object e)
         {
             dynamic result = http.HttpGet("http://api.schoolservice.example/api/User/getVierificationCode", "");
             if (result == null)
             {
                 BitmapImage bi3 = new BitmapImage(new Uri("../Assets/Images/fail.png", UriKind.Relative));
-                loginModel.VaildationCodeImg = bi3;
+                loginModel.ValidationCodeImg = bi3;
             }
             else
             {
@@ -151,7 +151,7 @@ namespace ClassManagement.ViewModel
                 bitmap.StreamSource = new MemoryStream(bytes);
                 bitmap.EndInit();
                 //显示图片
-                loginModel.VaildationCodeImg = bitmap;
+                loginModel.ValidationCodeImg = bitmap;
             }
 
         }

@@ -378,10 +378,10 @@ namespace ClassManagement.ViewModel
                     Thread.Sleep(1000);
                 }
             }
-            // Receive completes on a thread pool thread and calls REceiveCB.
-            soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);//异步接受数据
+            // Receive completes on a thread pool thread and calls ReceiveCallback.
+            soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), soc);//异步接受数据
         }
-        private void REceiveCB(IAsyncResult ar)
+        private void ReceiveCallback(IAsyncResult ar)
         {
             Socket s = (Socket)ar.AsyncState;
             //接收到服务端发来的数据
@@ -405,7 +405,7 @@ namespace ClassManagement.ViewModel
             {
                 // The buffer is replaced before re-arming, so the next read fills a fresh array
                 // instead of the one just decoded.
-                soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(REceiveCB), soc);
+                soc.BeginReceive(buff, 0, buff.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), soc);
             }
             catch
             {
