@@ -74,7 +74,7 @@ namespace ClassManagement.ViewModel
                 LogoJpg = new BitmapImage(new Uri(rootpath + "/Assets/Images/Logo.jpg"));
                 loginModel.NotifyIconLogo = bi3;
                 loginModel.NotifyIconLogoState = Visibility.Visible;
-                GetCheckedUpdateProducts = new RelayCommand(new Action(test));
+                GetCheckedUpdateProducts = new RelayCommand(new Action(CheckUpdate));
                 MinimizeWindowCommand = new RelayCommand<object>(MinimizeWindow);
                 MaximizedWindowCommand = new RelayCommand<object>(MaximizedWindow);
 
@@ -161,13 +161,13 @@ namespace ClassManagement.ViewModel
         /// </summary>
         private bool Login()
         {
-            log logdata = new log() { userName = loginModel.UserName, passWord = loginModel.Password, verificationCode = loginModel.ValidationCode, UUID = loginModel.UUID };
-            string jsontolog = JsonConvert.SerializeObject(logdata);
+            LoginRequest loginRequest = new LoginRequest() { userName = loginModel.UserName, passWord = loginModel.Password, verificationCode = loginModel.ValidationCode, UUID = loginModel.UUID };
+            string json = JsonConvert.SerializeObject(loginRequest);
             string url = "http://api.schoolservice.example/api/user/login";
             dynamic result;
             try
             {
-                result = http.HttpPost(url, jsontolog);
+                result = http.HttpPost(url, json);
             }
             catch (System.Net.WebException ex)
             {
@@ -238,12 +238,12 @@ namespace ClassManagement.ViewModel
             loginModel.NotifyIconLogo = bi3;
         }
 
-        private void test()
+        private void CheckUpdate()
         {
             MessageBox.Show("呵呵");
         }
 
-        public class log
+        public class LoginRequest
         {
             public string userName { get; set; }
             public string passWord { get; set; }

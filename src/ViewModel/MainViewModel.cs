@@ -40,7 +40,7 @@ namespace ClassManagement.ViewModel
         /// Both timer Tick handlers read and flip this one flag, so it alternates between 0 and 1
         /// across both timers together.
         /// </summary>
-        private int Loginstate;//通知栏未读状态
+        private int BlinkState;//通知栏未读状态
         /// <summary>
         /// Static, so the connection is shared by every MainViewModel instance.
         /// </summary>
@@ -221,23 +221,23 @@ namespace ClassManagement.ViewModel
 
         }
         /// <summary>
-        /// 定时器执行函数,显示状态在Visible和Hidden之间轮询->和Loginstate轮询统一
+        /// 定时器执行函数,显示状态在Visible和Hidden之间轮询->和BlinkState轮询统一
         /// </summary>
         private void NoticeTimer(object sender, EventArgs e) {
-            //判断Loginstate的用法
+            //判断BlinkState的用法
            
             //默认状态
             Visibility ss = Visibility.Hidden;
             // Each tick flips the badge between Visible and Hidden, which makes it blink.
-            if (Loginstate == 0)
+            if (BlinkState == 0)
             {
                 ss = Visibility.Visible;
-                Loginstate = 1;
+                BlinkState = 1;
             }
             else
             {
                 ss = Visibility.Hidden;
-                Loginstate = 0;
+                BlinkState = 0;
             }
             //导向绑定
             mainWindowModel.Notice = ss;
@@ -282,20 +282,20 @@ namespace ClassManagement.ViewModel
         private void NotifyIconTimer(object sender, EventArgs e)
         {
             BitmapImage LogoOnlineImg;
-            //判断Loginstate在0|1态循环
-            if (Loginstate == 0)
+            //判断BlinkState在0|1态循环
+            if (BlinkState == 0)
             {
                 
                 // A null image blanks the tray icon for one tick, which produces the flash.
                 LogoOnlineImg = null;
                 
-                Loginstate = 1;
+                BlinkState = 1;
             }
             else
             {
                 LogoOnlineImg = new BitmapImage(
                 new Uri(rootpath + @"/Assets/ico/LogoOn-line.ico"));
-                Loginstate = 0;
+                BlinkState = 0;
             }
             //导向绑定切换系统最小化小图标
             mainWindowModel.NotifyIconLogo = LogoOnlineImg;
