@@ -39,7 +39,7 @@ namespace ClassManagement.Http
 
             //接受
             string RetString;
-            using (var sr = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.GetEncoding("utf-8")))
+            using (var sr = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.UTF8))
             {
                 RetString = sr.ReadToEnd();
             }
@@ -84,7 +84,7 @@ namespace ClassManagement.Http
                 using (var _response = request.GetResponse().GetResponseStream())
                 using (StreamReader sr = new StreamReader(_response, Encoding.UTF8))
                 {
-                    retString = sr.ReadToEnd().ToString();
+                    retString = sr.ReadToEnd();
                 }
                 //返回json数据
                 JavaScriptSerializer json = new JavaScriptSerializer();

@@ -37,7 +37,7 @@ namespace ClassManagement.ViewModel
         private DispatcherTimer timer = new DispatcherTimer();
         //http services
         public Http.Http http { get; set; } = new Http.Http();
-        public GalaSoft.MvvmLight.Command.RelayCommand GetCheckedUpdateProducts { get; set; }
+        public RelayCommand GetCheckedUpdateProducts { get; set; }
         /// <summary>
         /// 登录
         /// </summary>
@@ -70,9 +70,8 @@ namespace ClassManagement.ViewModel
         {
             if (!IsInDesignMode)
             {
-                BitmapImage bi3 = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
                 LogoJpg = new BitmapImage(new Uri(rootpath + "/Assets/Images/Logo.jpg"));
-                loginModel.NotifyIconLogo = bi3;
+                loginModel.NotifyIconLogo = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
                 loginModel.NotifyIconLogoState = Visibility.Visible;
                 GetCheckedUpdateProducts = new RelayCommand(new Action(CheckUpdate));
                 MinimizeWindowCommand = new RelayCommand<object>(MinimizeWindow);
@@ -138,8 +137,7 @@ namespace ClassManagement.ViewModel
             dynamic result = http.HttpGet("http://api.schoolservice.example/api/User/getVierificationCode", "");
             if (result == null)
             {
-                BitmapImage bi3 = new BitmapImage(new Uri("../Assets/Images/fail.png", UriKind.Relative));
-                loginModel.ValidationCodeImg = bi3;
+                loginModel.ValidationCodeImg = new BitmapImage(new Uri("../Assets/Images/fail.png", UriKind.Relative));
             }
             else
             {
@@ -216,15 +214,13 @@ namespace ClassManagement.ViewModel
         {
             if (Loginstate == 0)
             {
-                BitmapImage bi3 = new BitmapImage(new Uri(rootpath + "/Assets/ico/LogoOn-line.ico"));
                 Loginstate = 1;
-                loginModel.NotifyIconLogo = bi3;
+                loginModel.NotifyIconLogo = new BitmapImage(new Uri(rootpath + "/Assets/ico/LogoOn-line.ico"));
             }
             else
             {
-                BitmapImage bi3 = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
                 Loginstate = 0;
-                loginModel.NotifyIconLogo = bi3;
+                loginModel.NotifyIconLogo = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
             }
         }
 
@@ -234,8 +230,7 @@ namespace ClassManagement.ViewModel
         private void NotifyIconTimerStop()
         {
             timer.Stop();
-            BitmapImage bi3 = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
-            loginModel.NotifyIconLogo = bi3;
+            loginModel.NotifyIconLogo = new BitmapImage(new Uri(rootpath + "/Assets/ico/Logoleave.ico"));
         }
 
         private void CheckUpdate()

@@ -153,7 +153,7 @@ namespace ClassManagement.ViewModel
            
 
             window = (Window)e;
-            (e as Window).WindowState = WindowState.Minimized;
+            window.WindowState = WindowState.Minimized;
 
            
         }
@@ -227,20 +227,20 @@ namespace ClassManagement.ViewModel
             //判断BlinkState的用法
            
             //默认状态
-            Visibility ss = Visibility.Hidden;
+            Visibility visibility = Visibility.Hidden;
             // Each tick flips the badge between Visible and Hidden, which makes it blink.
             if (BlinkState == 0)
             {
-                ss = Visibility.Visible;
+                visibility = Visibility.Visible;
                 BlinkState = 1;
             }
             else
             {
-                ss = Visibility.Hidden;
+                visibility = Visibility.Hidden;
                 BlinkState = 0;
             }
             //导向绑定
-            mainWindowModel.Notice = ss;
+            mainWindowModel.Notice = visibility;
         }
         /// <summary>
         /// 停止定时器
@@ -335,7 +335,7 @@ namespace ClassManagement.ViewModel
                 AllNoticeData.Add(new NoticeData()
                 {
                     //调用通知封包格式方法（内容）
-                    Content =DateTime.Now.ToLocalTime()+"："+ Content,
+                    Content =DateTime.Now+"："+ Content,
                     //固定Left
                     Left = 125,
                     Top = Top
